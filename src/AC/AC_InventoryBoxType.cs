@@ -1,0 +1,11 @@
+using UnityEngine;
+
+
+namespace AC
+{
+	/// <summary>
+	/// Display modes for an inventory box.
+	/// </summary>
+	public enum AC_InventoryBoxType { Default, HotspotBased, CustomScript, DisplaySelected, DisplayLastSelected, Container };
+		
+}
