@@ -87,11 +87,11 @@ public class cutsceneStateMachine : MonoBehaviour
     {
         if (parameterName == "Rewind" || parameterName == "Play" || parameterName == "BadTrack")
         {
-            cutsceneOverlay.GetComponent<initializeCutscene>().toggleAspectRatio = false;
+            cutsceneOverlay.GetComponent<initializeMainMenu>().toggleAspectRatio = false;
         }
         else
         {
-            cutsceneOverlay.GetComponent<initializeCutscene>().toggleAspectRatio = true;
+            cutsceneOverlay.GetComponent<initializeMainMenu>().toggleAspectRatio = true;
         }
 
         // Grey overlay and cutscene are both moved to the front slot; the cutscene goes last,
