@@ -31,6 +31,7 @@ public abstract class GameTest : IDisposable
         initializeInAppPurchases.purchasesRestored = false;
         interactFunctions.seqDest = string.Empty;
         Scenes.Register();
+        MenuScenes.Register();
     }
 
     public void Dispose()
