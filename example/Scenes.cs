@@ -51,6 +51,7 @@ public static class Scenes
         root.sceneParts = new List<GameObject>();
         root.SFX = sfx;
         manager.With<interactFunctions>();
+        manager.With<initializeHints>();
         controllerMainMenu menu = manager.With<controllerMainMenu>();
         menu.playButton = Clickable("PlayButton", -5f, -2f);
         menu.continueButton = Clickable("ContinueButton", -3f, -2f);
@@ -76,6 +77,7 @@ public static class Scenes
         noAds.SetActive(false);
         GameObject manager = Make("GameManager");
         manager.With<interactFunctions>();
+        manager.With<initializeHints>();
         manager.With<controllerMenu>().noAds = noAds;
         manager.With<initializeTransition>();
     }

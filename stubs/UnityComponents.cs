@@ -152,13 +152,23 @@ namespace UnityEngine
         public float length;
     }
 
-    /// <summary>Plays from Play until Stop or, unless looping, until the clip's length has passed.</summary>
+    /// <summary>Plays from Play until Stop, a change of clip or, unless looping, until the clip's length has passed.</summary>
     public class AudioSource : Behaviour
     {
-        public AudioClip clip;
         public bool loop, mute;
+        AudioClip currentClip;
         bool playing;
         double startedAt;
+
+        public AudioClip clip
+        {
+            get => currentClip;
+            set
+            {
+                currentClip = value;
+                playing = false;
+            }
+        }
 
         public bool isPlaying => playing && (loop || clip == null || Engine.time - startedAt < clip.length);
 

@@ -32,12 +32,24 @@ public abstract class GameTest : IDisposable
         interactFunctions.seqDest = string.Empty;
         Scenes.Register();
         MenuScenes.Register();
+        StoryScenes.Register();
     }
 
     public void Dispose()
     {
         Engine.Reset();
         Directory.Delete(saves, true);
+    }
+
+    /// <summary>Waits through the Transition scene, closing the ad-removal offer when it is shown.</summary>
+    protected static void PassTransition(string destination)
+    {
+        for (float t = 0; t < 10f && ActiveScene != destination; t += 0.5f)
+        {
+            if (GameObject.Find("noAds") != null) Host.Click("x");
+            Host.Frames(0.5f);
+        }
+        Assert.Equal(destination, ActiveScene);
     }
 
     protected static string ActiveScene => SceneManager.GetActiveScene().name;

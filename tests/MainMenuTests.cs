@@ -73,15 +73,11 @@ public class MainMenuTests : GameTest
         Assert.Equal("SceneDirectorsCutMenu", ActiveScene);
         // The directors' cut menu is not on initializeSceneParts' list of scenes without ads.
         Host.Click("scene5");
-        Host.Frames(2.5f);
-        Host.Click("x");
-        Host.Frames(0.2f);
-        Assert.Equal("S5", ActiveScene);
+        PassTransition("S5");
 
         StartMainMenu();
         Host.Click("DonationsButton");
-        Host.Frames(1.5f);
-        Assert.Equal("SceneDonations", ActiveScene);
+        PassTransition("SceneDonations");
         Host.Click("MainMenuButton");
         Host.Frames(1.5f);
         Assert.Equal("mainMenu", ActiveScene);

@@ -26,6 +26,7 @@ public static class MenuScenes
         root.sceneParts = new List<GameObject>();
         root.SFX = Sounds();
         manager.With<interactFunctions>();
+        manager.With<initializeHints>();
         return manager;
     }
 
