@@ -11,7 +11,7 @@ public static class Host
     {
         GameObject g = new GameObject(name);
         if (parent != null) g.transform.SetParent(parent);
-        g.transform.position = new Vector3(x, y, 0);
+        g.transform.localPosition = new Vector3(x, y, 0);
         return g;
     }
 
@@ -41,12 +41,15 @@ public static class Host
 
     public static Animator Animated(GameObject g) => g.With<Animator>();
 
+    /// <summary>The screen's aspect, as the device gives it to every camera.</summary>
+    public static float aspect = 16f / 9f;
+
     public static GameObject MainCamera()
     {
         GameObject g = Make("Main Camera");
         g.tag = "MainCamera";
         g.transform.position = new Vector3(0, 0, -10);
-        g.With<Camera>();
+        g.With<Camera>().aspect = aspect;
         return g;
     }
 

@@ -14,7 +14,14 @@ public static class Scenes
         Engine.RegisterScene(0, "mainMenu", MainMenu);
         Engine.RegisterScene(1, "Transition", Transition);
         Engine.RegisterScene(5, "S1", S1);
+        foreach (string title in acMenus) AC.PlayerMenus.menus.Add(new AC.Menu { title = title });
     }
+
+    /// <summary>The menus AC's menu manager holds under the titles controllerMenu uses.</summary>
+    static readonly string[] acMenus = { "TheVisitor_InGame(Pause)", "TheVisitor_SettingsMenu1", "TheVisitor_SettingsMenu2",
+        "TheVisitor_SettingsMenu3", "TheVisitor_SettingsMenu4", "TheVisitor_InGame(0Hints)", "TheVisitor_InGame(1Hints)",
+        "TheVisitor_InGame(2Hints)", "TheVisitor_InGame(3Hints)", "TheVisitor_InGame(UnlimitedHints)", "TheVisitor_HintsMenu1",
+        "TheVisitor_AdRemovalMenu1" };
 
     static GameObject HintMenus()
     {

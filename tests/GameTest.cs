@@ -30,6 +30,9 @@ public abstract class GameTest : IDisposable
         controllerDirectorsCut.unlockedDC = false;
         initializeInAppPurchases.purchasesRestored = false;
         interactFunctions.seqDest = string.Empty;
+        PlayerPrefs.SetInt("FIRSTTIMEOPENING", 0);
+        Host.aspect = 16f / 9f;
+        ACScene.Register();
         Scenes.Register();
         MenuScenes.Register();
         StoryScenes.Register();

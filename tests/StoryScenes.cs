@@ -50,6 +50,7 @@ public static class StoryScenes
         root.sceneParts = parts;
         root.SFX = Sounds(sounds);
         manager.With<interactFunctions>();
+        manager.With<controllerMenu>();
         initializeHints hints = manager.With<initializeHints>();
         hints.hintHotspots = new List<GameObject>(hotspots);
         for (int i = 0; i < 3; i++) Animated(Make("hintStars" + i)).gameObject.transform.SetParent(manager.transform);

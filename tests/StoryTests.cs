@@ -15,13 +15,14 @@ public class StoryTests : GameTest
         Host.Frames(2f);
     }
 
-    /// <summary>Clicks the hotspot, lets its sequence play, and checks the flag it sets.</summary>
-    static void Solve(string hotspot, Func<saveState, bool> flag)
+    /// <summary>Clicks the hotspot, lets its sequence play, and checks the flag it sets and the hint progress code that follows.</summary>
+    static void Solve(string hotspot, Func<saveState, bool> flag, int code)
     {
         Assert.False(flag(Progress));
         Host.Click(hotspot);
         Host.Frames(1f);
         Assert.True(flag(Progress), hotspot);
+        Assert.Equal(code, initializeHints.currentHintProgress);
     }
 
     static string Sequence(string part) => initializeRootSettings.Find(part).GetComponent<SwfClip>().sequence;
@@ -50,18 +51,18 @@ public class StoryTests : GameTest
         Host.Frames(1f);
         Assert.NotNull(GameObject.Find("Settings(Clone)"));
         Assert.NotNull(GameObject.Find("hintMenus(Clone)"));
-        Solve("branch", p => p.branchBroke);
+        Solve("branch", p => p.branchBroke, 2);
         Assert.Equal("L_Broken", Sequence("branch"));
-        Solve("branch", p => p.onBranch);
-        Solve("frog", p => p.eaten);
-        Solve("plants", p => p.goneBird);
-        Solve("bird", p => p.stumpBroke);
-        Solve("rod", p => p.rodOn);
-        Solve("meteor", p => p.fishRod);
-        Solve("frog", p => p.visitorRod);
-        Solve("rodLog", p => p.bends == 2);
-        Solve("rodLog", p => p.bends == 3);
-        Solve("rodLog", p => p.bends == 4);
+        Solve("branch", p => p.onBranch, 3);
+        Solve("frog", p => p.eaten, 4);
+        Solve("plants", p => p.goneBird, 5);
+        Solve("bird", p => p.stumpBroke, 6);
+        Solve("rod", p => p.rodOn, 7);
+        Solve("meteor", p => p.fishRod, 8);
+        Solve("frog", p => p.visitorRod, 9);
+        Solve("rodLog", p => p.bends == 2, 9);
+        Solve("rodLog", p => p.bends == 3, 9);
+        Solve("rodLog", p => p.bends == 4, 9);
         Host.Click("rodLog");
         Assert.Equal("N_VisitorRod5", Sequence("rodLog"));
         PassTransition("S2");
@@ -72,11 +73,11 @@ public class StoryTests : GameTest
     public void S2KnocksTheCatIntoTheHoleThenOpensTheDoorOncePipesAreDone()
     {
         Begin(6);
-        Solve("door", p => p.firstKnob);
-        Solve("visitorbarf", p => p.appleEaten);
+        Solve("door", p => p.firstKnob, 102);
+        Solve("visitorbarf", p => p.appleEaten, 103);
         Assert.Equal("L_Flies", Sequence("bgWeb"));
-        Solve("door", p => p.secondKnob);
-        Solve("cat", p => p.triedHole);
+        Solve("door", p => p.secondKnob, 104);
+        Solve("cat", p => p.triedHole, 105);
         Host.Click("upBranch");
         PassTransition("S2-Pipes");
 
@@ -85,7 +86,7 @@ public class StoryTests : GameTest
         Assert.Equal("L_Hole", Sequence("cat"));
         Host.Click("bgWeb");
         Assert.Equal("O_Spider", Sequence("bgWeb"));
-        Solve("cat", p => p.catKill);
+        Solve("cat", p => p.catKill, 107);
         Host.Click("door");
         PassTransition("S3");
     }
@@ -123,26 +124,26 @@ public class StoryTests : GameTest
     public void S3LadyIsDistractedThenTheVisitorLeavesThroughTheVent()
     {
         Begin(8);
-        Solve("lid", p => p.lidOff);
-        Solve("oranges", p => p.orangeIn && !p.lidOff);
-        Solve("blender", p => p.blenderOn);
+        Solve("lid", p => p.lidOff, 202);
+        Solve("oranges", p => p.orangeIn && !p.lidOff, 203);
+        Solve("blender", p => p.blenderOn, 204);
         Host.Click("lid");
         Host.Frames(0.6f);
         Assert.True(Progress.ladyClean);
-        Solve("bgSink", p => p.sinkOver);
-        Solve("drawer", p => p.drawerOpen);
+        Solve("bgSink", p => p.sinkOver, 206);
+        Solve("drawer", p => p.drawerOpen, 207);
         Assert.Equal("L_IdleDown", Sequence("drawerOverlay"));
-        Solve("knife", p => p.knifeSet);
+        Solve("knife", p => p.knifeSet, 208);
         Host.Frames(3f);
         Assert.True(Progress.ladyDead && Progress.beenInEvent);
         Assert.False(Progress.ladyClean);
         Assert.Equal("S_SlipDrawerKnife", Sequence("lady"));
-        Solve("visitor", p => p.visitorCounter);
-        Solve("light", p => p.visitorFridge);
-        Solve("thermostat", p => p.thermo == 2);
-        Solve("thermostat", p => p.thermo == 3);
+        Solve("visitor", p => p.visitorCounter, 210);
+        Solve("light", p => p.visitorFridge, 211);
+        Solve("thermostat", p => p.thermo == 2, 211);
+        Solve("thermostat", p => p.thermo == 3, 211);
         Assert.True(Sources("fan_wav").Single().loop);
-        Solve("thermostat", p => p.thermo == 4);
+        Solve("thermostat", p => p.thermo == 4, 212);
         Assert.DoesNotContain(Sources("fan_wav"), s => s.isPlaying);
         Assert.True(Sources("fan").Single().loop);
         Host.Click("dog");
@@ -180,20 +181,20 @@ public class StoryTests : GameTest
     public void S4VisitorEatsItsWayToTheClaw()
     {
         Begin(9);
-        Solve("bgVent", p => p.ventFallen);
-        Solve("fishtank", p => p.fishEaten);
-        Solve("birdcage", p => p.cageOpen);
-        Solve("visitortank", p => p.onFloor);
+        Solve("bgVent", p => p.ventFallen, 302);
+        Solve("fishtank", p => p.fishEaten, 303);
+        Solve("birdcage", p => p.cageOpen, 304);
+        Solve("visitortank", p => p.onFloor, 305);
         Host.Click("lashbird");
         Assert.Equal("S_Lash", Sequence("visitorS4"));
         Host.Frames(1f);
-        Solve("hideclothes", p => p.inClothes);
+        Solve("hideclothes", p => p.inClothes, 306);
         Assert.Equal("L_Eating", Sequence("visitorS4"));
-        Solve("eatbird", p => p.birdEaten);
-        Solve("hideclothes", p => p.isFlying);
+        Solve("eatbird", p => p.birdEaten, 307);
+        Solve("hideclothes", p => p.isFlying, 308);
         Assert.Equal(-3, initializeRootSettings.Find("hideclothes").GetComponent<SwfClip>().sortingOrder);
-        Solve("bed1", p => p.killedBed1);
-        Solve("bed1", p => p.offBed);
+        Solve("bed1", p => p.killedBed1, 309);
+        Solve("bed1", p => p.offBed, 310);
         Host.Click("bed2");
         Assert.True(Progress.killedBed2);
         PassTransition("S5");
@@ -221,28 +222,36 @@ public class StoryTests : GameTest
         Assert.True(log.ToString().Split('\n').Count(l => l.Contains("playing doorslam")) >= 3);
         Host.Frames(5f);
         Assert.False(Progress.humanKilled);
-        Solve("tubfacet", p => p.tubFilled);
-        Solve("toiletpaper", p => p.tpLifted);
-        Solve("toilet", p => p.toiletFilled);
-        Solve("flush", p => p.toiletSpilled);
-        Solve("cabinet", p => p.cabinetOpened);
-        Solve("cabinet", p => p.dryerLifted);
-        Solve("socket", p => p.pluggedIn);
-        Solve("sinkfacet", p => p.sinkFilled);
+        Solve("tubfacet", p => p.tubFilled, 404);
+        Solve("toiletpaper", p => p.tpLifted, 405);
+        Solve("toilet", p => p.toiletFilled, 406);
+        Solve("flush", p => p.toiletSpilled, 407);
+        Solve("cabinet", p => p.cabinetOpened, 408);
+        Solve("cabinet", p => p.dryerLifted, 409);
+        Solve("socket", p => p.pluggedIn, 411);
+        Solve("sinkfacet", p => p.sinkFilled, 412);
     }
 
     [Fact]
     public void S5DryerInTheSinkThenTheGunKillsTheAlien()
     {
         SetUpTheDryer();
-        Solve("sink", p => p.sinkElectrocuted);
-        Solve("guncabinet", p => p.gunLifted);
-        Solve("gunshoot", p => p.gunShoot1);
-        Solve("gunshoot", p => p.gunShoot2);
-        Solve("gunshoot", p => p.gunShoot3);
+        Solve("sink", p => p.sinkElectrocuted, 413);
+        Solve("guncabinet", p => p.gunLifted, 414);
+        Solve("gunshoot", p => p.gunShoot1, 414);
+        Solve("gunshoot", p => p.gunShoot2, 414);
+        Solve("gunshoot", p => p.gunShoot3, 414);
         Assert.Equal("S_FlipGun", Sequence("gun"));
-        Solve("gunshoot", p => p.gunHit1);
-        Solve("gunhit", p => p.alienKilled);
+        Solve("gunshoot", p => p.gunHit1, 415);
+        Engine.KeyDown(KeyCode.H);
+        Host.Frames(0.1f);
+        Animator stars = GameObject.Find("hintStars0").GetComponent<Animator>();
+        Assert.True(stars.GetBool("PlayStars"));
+        Assert.Equal(GameObject.Find("gunhit").transform.position, stars.transform.position);
+        Solve("gunhit", p => p.alienKilled, 410);
+        // The code rolls back to 410, so the hint stays and moves to the tub.
+        Assert.True(Progress.hintActive);
+        Assert.Equal(GameObject.Find("tub").transform.position, stars.transform.position);
         PassTransition("EndScene");
     }
 
@@ -250,7 +259,7 @@ public class StoryTests : GameTest
     public void S5DryerInTheTubElectrocutesTheAlien()
     {
         SetUpTheDryer();
-        Solve("tub", p => p.alienElectrocuted && p.tubElectrocuted);
+        Solve("tub", p => p.alienElectrocuted && p.tubElectrocuted, 412);
         PassTransition("EndScene");
     }
 }
