@@ -9,12 +9,12 @@ using UnityEngine;
 
 namespace AC
 {
-    public enum InputMethod { MouseAndKeyboard, KeyboardOrController, TouchScreen }
-    public enum CameraPerspective { TwoD, TwoPointFiveD, ThreeD }
-    public enum MovementMethod { PointAndClick, Direct, StraightToCursor, Drag, None }
-    public enum MoveMethod { Linear, Smooth, Curved, EaseIn, EaseOut, CustomCurve }
+    public enum InputMethod { MouseAndKeyboard, TouchScreen }
+    public enum CameraPerspective { TwoD, ThreeD }
+    public enum MovementMethod { None, PointAndClick }
+    public enum MoveMethod { Linear }
     public enum FadeType { fadeIn, fadeOut }
-    public enum ActionCategory { ActionList, Camera, Character, Custom, Engine, Menu, Object, Player, Scene, Variable }
+    public enum ActionCategory { Custom }
 
     public class KickStarter : MonoBehaviour
     {

@@ -12,7 +12,6 @@ namespace UnityEngine
     public class Camera : Behaviour
     {
         public const float pixelHeight = 1080f;
-        public bool orthographic = true;
         public float orthographicSize = 5f;
         public float aspect = 16f / 9f;
         float pixelWidth => aspect * pixelHeight;
@@ -186,7 +185,7 @@ namespace UnityEngine
         public int width, height;
     }
 
-    public enum TextureFormat { RGBA4444, RGBA32 }
+    public enum TextureFormat { RGBA4444 }
 
     public class Texture2D : Texture
     {
@@ -230,10 +229,9 @@ namespace UnityEngine
     public static class Time
     {
         public static float deltaTime => Engine.deltaTime;
-        public static float time => (float)Engine.time;
     }
 
-    public enum RuntimePlatform { OSXPlayer, WindowsPlayer, IPhonePlayer, Android, LinuxPlayer }
+    public enum RuntimePlatform { OSXPlayer, IPhonePlayer, LinuxPlayer }
 
     public static class Application
     {
