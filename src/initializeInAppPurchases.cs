@@ -58,12 +58,12 @@ public class initializeInAppPurchases
         Debug.Log("RestorePurchases started");
         Store.Restore((bool restored, List<string> owned) =>
         {
+            Debug.Log("RestorePurchases answered: " + restored);
+            purchasesRestored = restored;
             foreach (string productId in owned)
             {
                 processPurchase(productId, true);
             }
-            Debug.Log("RestorePurchases answered: " + restored);
-            purchasesRestored = restored;
         });
     }
 

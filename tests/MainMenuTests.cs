@@ -101,5 +101,15 @@ public class MainMenuTests : GameTest
         Assert.Null(GameObject.Find("RestoreButton"));
         Assert.Equal("generalFadeIn", GameObject.Find("RestoredButton").GetComponent<Animator>().stateName);
         Assert.False(initializeHints.hintUnlock);
+
+        // An owned unlimited-hints product comes back through the purchase path; its grant needs a
+        // hintMenus(Clone) that the main menu lacks, and the restored button still replaces RestoreButton.
+        Billing.Store.MarkBought(initializeInAppPurchases.productHintsAll);
+        StartMainMenu();
+        Host.Click("RestoreButton");
+        Host.Frames(0.2f);
+        Assert.True(initializeInAppPurchases.purchasesRestored);
+        Assert.Null(GameObject.Find("RestoreButton"));
+        Assert.NotNull(GameObject.Find("RestoredButton"));
     }
 }
