@@ -13,6 +13,20 @@ public class controllerAudio : MonoBehaviour
     void OnEnable()
     {
         controllerMenu.OnAudioChanged += audioChanged;
+        // A source that comes alive after a toggle takes the setting that is off now.
+        if (!controllerMenu.SFXOn)
+        {
+            audioChanged(false, controllerMenu.musicOn, false);
+        }
+    }
+
+    // The music object may come alive after this one, so the music setting waits for Start.
+    void Start()
+    {
+        if (!controllerMenu.musicOn)
+        {
+            audioChanged(true, false, controllerMenu.SFXOn);
+        }
     }
 
     void OnDisable()

@@ -159,11 +159,16 @@ public class HintTests : GameTest
         GlobalVariables.SetIntegerValue(0, 3);
         GlobalVariables.SetIntegerValue(51, 2);
         Menu("TheVisitor_InGame(Pause)").TurnOn();
-        Press("TheVisitor_SettingsMenu2", "ReturnToMainMenu");
+        Press("TheVisitor_SettingsMenu2", "Music");
+        Press("TheVisitor_SettingsMenu4", "ReturnToMainMenu");
         Assert.False(Menu("TheVisitor_InGame(Pause)").IsOn());
         Assert.Equal(0, GlobalVariables.GetIntegerValue(0) + GlobalVariables.GetIntegerValue(51));
         Engine.Step();
         Assert.Equal("S2", ActiveScene);
+        // The next scene's sources take the settings that are off.
+        Engine.Step();
+        Assert.True(GameObject.Find("SFX").GetComponent<AudioSource>().mute);
+        Assert.True(GameObject.Find("BackgroundSound").GetComponent<AudioSource>().mute);
     }
 
     [Fact]

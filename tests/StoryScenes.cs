@@ -10,7 +10,7 @@ public static class StoryScenes
     public static readonly string[] sounds = { "Ballon", "Cloinks", "Flop", "SPLAT1", "SPLAT3", "SQUISH-v2", "SQUISH-v2wav", "THUD1", "WHIP",
         "aaah!", "agressive", "ax1", "bartgulpb", "beer", "blender", "breakarm", "cartoon008", "cartoon053", "cat", "chomp3", "click1",
         "dog_growl1", "doorfall", "dooropen", "doorslam", "fan", "fan_wav", "flame", "flapping", "flushtoilet", "meow", "snap", "splash",
-        "splash2", "squish-v1", "thwack", "tir6", "watf", "zap", "ZOMMOAN1", "glassbreak2", "s_flies", "unsheath", "SPLAT1" };
+        "splash2", "squish-v1", "thwack", "tir6", "watf", "zap", "ZOMMOAN1", "glassbreak2", "s_flies", "unsheath", "SPLAT1", "scubadiver bubble" };
 
     static List<GameObject> parts;
     static int hotspotCount;
