@@ -352,8 +352,9 @@ public class controllerMenu : MonoBehaviour
 		initializeHints.hintTotal = 1000000000;
 		SaveLoad.Load();
 
-		// Needs a "hintMenus(Clone)" object with a child "bulb" in the scene.
-		GameObject.Find("hintMenus(Clone)").transform.Find("bulb").GetComponent<Animator>().SetTrigger("inf");
+		// The bulb shows "inf" only where a "hintMenus(Clone)" is in the scene; the main menu has none.
+		if (GameObject.Find("hintMenus(Clone)") != null)
+			GameObject.Find("hintMenus(Clone)").transform.Find("bulb").GetComponent<Animator>().SetTrigger("inf");
 
 		initializeHints.hintUnlock = true;
 		initializeHints.hintTotal = 1000000000;

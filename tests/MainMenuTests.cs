@@ -102,8 +102,8 @@ public class MainMenuTests : GameTest
         Assert.Equal("generalFadeIn", GameObject.Find("RestoredButton").GetComponent<Animator>().stateName);
         Assert.False(initializeHints.hintUnlock);
 
-        // An owned unlimited-hints product comes back through the purchase path; its grant needs a
-        // hintMenus(Clone) that the main menu lacks, and the restored button still replaces RestoreButton.
+        // An owned unlimited-hints product comes back through the purchase path, unlocked with the
+        // unlimited total, and the restored button still replaces RestoreButton.
         Billing.Store.MarkBought(initializeInAppPurchases.productHintsAll);
         StartMainMenu();
         Host.Click("RestoreButton");
@@ -111,5 +111,8 @@ public class MainMenuTests : GameTest
         Assert.True(initializeInAppPurchases.purchasesRestored);
         Assert.Null(GameObject.Find("RestoreButton"));
         Assert.NotNull(GameObject.Find("RestoredButton"));
+        Assert.True(initializeHints.hintUnlock);
+        Assert.Equal(1000000000, initializeHints.hintTotal);
+        Assert.Contains("<hintUnlocked>true</hintUnlocked>", SavedText("savedPersist.gd"));
     }
 }
