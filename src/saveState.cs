@@ -142,7 +142,7 @@ public class saveState
     public int selectedFilmPanel_2_int {get; set;}
     public int currentFoodChainLevel {get; set;}
     
-    public List<string> selectedFilmPanels = new List<string>();
+    public string[] selectedFilmPanels;
 
     public bool branchBroke {get; set;}
     public bool onBranch {get; set;}
@@ -223,10 +223,8 @@ public class saveState
         destinationSceneIndex = 0;
         selectedFilmPanel_1_int = 0;
         selectedFilmPanel_2_int = 0;
-        selectedFilmPanels.Clear();
-        // Two "_Alpha" entries, one per film panel slot.
-        selectedFilmPanels.Add("_Alpha");
-        selectedFilmPanels.Add("_Alpha");
+        // Two "_Alpha" entries, one per film panel slot. An array, so loading replaces them.
+        selectedFilmPanels = new string[] { "_Alpha", "_Alpha" };
         // Starts at 2.
         currentFoodChainLevel = 2;
         hintActive = false;

@@ -8,6 +8,7 @@ public class SaveLoadTests : GameTest
     public void ProgressAndUnlocksGoToXmlFilesAndComeBack()
     {
         SaveLoad.savedGames.Add(new saveState { destinationSceneIndex = 8, pipesDone = true, bends = 3 });
+        Progress.selectedFilmPanels[0] = "Inventory0022";
         initializeHints.hintTotal = 2;
         initializeHints.hintUnlock = true;
         controllerDirectorsCut.unlockedDC = true;
@@ -24,6 +25,7 @@ public class SaveLoadTests : GameTest
         Assert.Equal(8, Progress.destinationSceneIndex);
         Assert.True(Progress.pipesDone);
         Assert.Equal(3, Progress.bends);
+        Assert.Equal(new[] { "Inventory0022", "_Alpha" }, Progress.selectedFilmPanels);
         Assert.Equal(2, initializeHints.hintTotal);
         Assert.True(initializeHints.hintUnlock && controllerDirectorsCut.unlockedDC && initializeTransition.adRemovalPaid);
 
