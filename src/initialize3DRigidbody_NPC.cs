@@ -23,9 +23,8 @@ public class initialize3DRigidbody_NPC : MonoBehaviour
     void Update()
     {
         currentCollider.center = currentSprite.bounds.center;
-        // Height is taken from the sprite's width, not its height, which differs from the sensor
-        // version.
-        currentCollider.height = currentSprite.bounds.size.x;
+        // Height follows the sprite's full height and radius its half width, as in the sensor.
+        currentCollider.height = currentSprite.bounds.size.y;
         currentCollider.radius = currentSprite.bounds.extents.x;
     }
 }

@@ -87,7 +87,7 @@ public static class ACScene
         vision.gameObject.With<initialize3DVisionSensor>().rendererScale = 10f;
         Sensor("proximitySensor", dog.transform, 5f).gameObject.With<initialize3DProximitySensor>().enemyController = dog;
         GameObject sprite = Make("dogSprite", 0f, 0f, dog.transform);
-        sprite.With<SpriteRenderer>().sprite = MenuScenes.Blank(1f, 1f);
+        sprite.With<SpriteRenderer>().sprite = MenuScenes.Blank(1f, 2f);
         sprite.With<CapsuleCollider>();
         sprite.With<initialize3DRigidbody_NPC>();
         sprite.With<zAxisToOrderInLayer_Char>();

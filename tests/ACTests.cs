@@ -95,10 +95,10 @@ public class ACTests : GameTest
         Begin();
         Host.Frames(1f);
         CapsuleCollider mouth = Find("collisionSensor").GetComponent<CapsuleCollider>();
-        Assert.Equal(1f, mouth.height);
+        Assert.Equal(2f, mouth.height);
         Assert.Equal(0.5f, mouth.radius);
         Assert.True(mouth.isTrigger);
-        Assert.Equal(1f, Find("dogSprite").GetComponent<CapsuleCollider>().height);
+        Assert.Equal(2f, Find("dogSprite").GetComponent<CapsuleCollider>().height);
         Transform cone = Find("visionRenderer").transform;
         Assert.Equal(Find("visionSensor").transform.position, cone.position);
         Assert.Equal(new Vector3(20f, 1f, 20f), cone.localScale);
