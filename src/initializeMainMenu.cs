@@ -91,7 +91,7 @@ public class initializeMainMenu : MonoBehaviour
 				scaledVector.x *= 6.5f;
 				currentRectTransform.sizeDelta = scaledVector;
 			}
-			else
+			else if(name != "DonationSlider" && name != "DonationButton")
 			{
 				currentRectTransform.sizeDelta = transform.parent.GetComponent<RectTransform>().sizeDelta;
 			}
@@ -105,6 +105,7 @@ public class initializeMainMenu : MonoBehaviour
 
 			currentRectTransform.anchoredPosition3D = new Vector3(scaledVector.x * 2.5f, -scaledVector.y * 1f, 0f);
 			scaledVector.x *= 1.5f;
+			currentRectTransform.sizeDelta = scaledVector;
 		}
 		else if(name == "DonationButton")
 		{

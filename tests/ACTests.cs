@@ -145,6 +145,9 @@ public class ACTests : GameTest
         Assert.Equal(new Vector3(480f, -108f, 0f), slider.anchoredPosition3D);
         Assert.Equal(new Vector2(288f, 108f), slider.sizeDelta);
         Assert.Equal(new Vector3(480f, -216f, 0f), button.anchoredPosition3D);
+        slider.GetComponent<initializeMainMenu>().toggleAspectRatio = true;
+        Engine.Step();
+        Assert.Equal(new Vector2(288f, 108f), slider.sizeDelta);
         Assert.Equal(AspectRatioFitter.AspectMode.FitInParent, Find("VCR").GetComponent<AspectRatioFitter>().aspectMode);
         Find("VCR").GetComponent<initializeMainMenu>().toggleAspectRatio = false;
         Engine.Step();
