@@ -63,9 +63,8 @@ public class cutsceneStateMachine : MonoBehaviour
         //Start Cutscene
         cutsceneOverlay.GetComponent<Animator>().SetTrigger(cutsceneOverlay.GetComponent<Animator>().parameters[parameterIndex].name);
 
-        // An index of -1 moves the overlay to the first sibling slot, so it is drawn behind later
-        // siblings.
-        cutsceneOverlay.transform.SetSiblingIndex(-1);
+        // The last sibling slot is drawn in front of the others.
+        cutsceneOverlay.transform.SetAsLastSibling();
 
         //Find length
         AnimationClip[] clips = cutsceneOverlay.GetComponent<Animator>().runtimeAnimatorController.animationClips;
@@ -95,12 +94,12 @@ public class cutsceneStateMachine : MonoBehaviour
         }
 
         // Grey overlay and cutscene are both moved to the front slot; the cutscene goes last,
-        // ending up first.
-        greyOut.transform.SetSiblingIndex(-1);
+        // ending up in front of the grey overlay.
+        greyOut.transform.SetAsLastSibling();
 
         // Trigger names carry a "select_" prefix; clip names do not.
         cutsceneOverlay.GetComponent<Animator>().SetTrigger("select_" + parameterName);
-        cutsceneOverlay.transform.SetSiblingIndex(-1);
+        cutsceneOverlay.transform.SetAsLastSibling();
 
         greyOut.SetActive(true);
 

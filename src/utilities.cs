@@ -71,8 +71,8 @@ public class Utilities
     public void initializeFade(GameObject inputCanvas, bool fadeOut = true)
     {
         fadeOutGO.transform.SetParent(inputCanvas.gameObject.transform);
-        // SetSiblingIndex(-1) is relied on here to bring the overlay to the front of its siblings.
-        fadeOutGO.transform.SetSiblingIndex(-1);
+        // The last sibling is drawn in front of the others.
+        fadeOutGO.transform.SetAsLastSibling();
         RectTransform currentRect = fadeOutGO.AddComponent<RectTransform>();
         currentRect.sizeDelta = inputCanvas.GetComponent<RectTransform>().sizeDelta;
         AspectRatioFitter currentARF = fadeOutGO.AddComponent<AspectRatioFitter>();
@@ -167,7 +167,7 @@ public class Utilities
 
     public void fadeToFront()
     {
-        fadeOutGO.transform.SetSiblingIndex(-1);
+        fadeOutGO.transform.SetAsLastSibling();
     }
 
     

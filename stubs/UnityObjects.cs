@@ -163,6 +163,8 @@ namespace UnityEngine
             siblings.Insert(System.Math.Clamp(index, 0, siblings.Count), this);
         }
 
+        public void SetAsLastSibling() => SetSiblingIndex(int.MaxValue);
+
         internal void MoveInto(Transform replacement)
         {
             replacement.parentTransform = parentTransform;

@@ -63,6 +63,8 @@ public class ACTests : GameTest
         Assert.True(cutscenes.GetBool("select_DogKillVisitor"));
         Assert.True(Find("cutsceneOverlay").GetComponent<initializeMainMenu>().toggleAspectRatio);
         Assert.NotNull(Find("greyOut"));
+        Assert.Equal("greyOut", Find("Canvas").transform.GetChild(4).name);
+        Assert.Equal("cutsceneOverlay", Find("Canvas").transform.GetChild(5).name);
         Host.Frames(1.05f);
         Assert.True(cutscenes.GetBool("select_Rewind"));
         Assert.False(Find("cutsceneOverlay").GetComponent<initializeMainMenu>().toggleAspectRatio);
@@ -120,6 +122,7 @@ public class ACTests : GameTest
         Begin();
         Assert.Equal(2.5f, Find("cutsceneStateMachine").GetComponent<cutsceneStateMachine>().playCutscene(1));
         Assert.True(Find("cutsceneOverlay").GetComponent<Animator>().GetBool("Rewind"));
+        Assert.Equal("cutsceneOverlay", Find("Canvas").transform.GetChild(5).name);
     }
 
     [Fact]
@@ -145,6 +148,7 @@ public class ACTests : GameTest
         Assert.Equal(new Vector3(480f, -108f, 0f), slider.anchoredPosition3D);
         Assert.Equal(new Vector2(288f, 108f), slider.sizeDelta);
         Assert.Equal(new Vector3(480f, -216f, 0f), button.anchoredPosition3D);
+        Assert.Equal("fade", Find("Canvas").transform.GetChild(5).name);
         slider.GetComponent<initializeMainMenu>().toggleAspectRatio = true;
         Engine.Step();
         Assert.Equal(new Vector2(288f, 108f), slider.sizeDelta);
