@@ -134,6 +134,8 @@ public class Utilities
                 // after one frame.
                 t += Time.deltaTime / fadeDuration;
             }
+            fadeOutColor = new Color(fadeOutColor.r, fadeOutColor.g, fadeOutColor.b, 1);
+            fadeOutGO.GetComponent<Image>().color = fadeOutColor;
             fadeTransition = false;
             fadeStatus = true;
         }
@@ -153,13 +155,13 @@ public class Utilities
             float t = 0;
             while(t < 1)
             {
-                // Ends only near 0 alpha, not exactly 0, because the last lerp uses a t just below
-                // 1.
                 fadeOutColor = new Color(fadeOutColor.r, fadeOutColor.g, fadeOutColor.b, Mathf.Lerp(1, 0, t));
                 fadeOutGO.GetComponent<Image>().color = fadeOutColor;
                 yield return null;
                 t += Time.deltaTime / fadeDuration;
             }
+            fadeOutColor = new Color(fadeOutColor.r, fadeOutColor.g, fadeOutColor.b, 0);
+            fadeOutGO.GetComponent<Image>().color = fadeOutColor;
             fadeTransition = false;
             fadeStatus = false;
         }
