@@ -82,6 +82,7 @@ public class initializeHints : MonoBehaviour
 			updateHintProgress();
 			updateHintNames(currentHintProgress);
 			activateHintAnimations();
+			previousHintProgress = currentHintProgress;
 			hintInitialize = false;
 		}
 		else if(hintAnimate)
@@ -104,6 +105,7 @@ public class initializeHints : MonoBehaviour
 			} else if (currentHintProgress < previousHintProgress) {//If hintProgress rolls back by goofing up puzzle, update hint to start from beginning
 				previousHintProgress = currentHintProgress;
 				updateHintNames (currentHintProgress);
+				deactivateHintAnimations ();
 				activateHintAnimations ();
 			}
 		}
