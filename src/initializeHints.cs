@@ -125,22 +125,22 @@ public class initializeHints : MonoBehaviour
 			//Check if the scene in question matches the current scene
 			if(currentScene.name == hintSequences[seqIndex][0])
 			{
-				foreach(GameObject x in hintHotspots)
+				foreach(GameObject objHotspot in hintHotspots)
 				{
 					//Check if the current game object is a hotspot contained within the hintSequence
-					if(hintSequences[seqIndex][1].Equals(x.transform.name))
+					if(hintSequences[seqIndex][1].Equals(objHotspot.transform.name))
 					{
 						Debug.Log("Matching Scene and Hotspot: " + hintSequences[seqIndex][1]);
 						//Make it appear because it's in list
 						Debug.Log(hintIndex);
 						// The collider center is added so the sparkles sit on the clickable area
 						// rather than at the object's origin.
-						if (x.GetComponent<BoxCollider> () != null) {//Fix positioning in cases such as S2 UpBranch
-							Debug.Log ("objHotspot.GetComponent<BoxCollider> ().center" + x.GetComponent<BoxCollider> ().center);
-							hintAnimations [hintIndex].transform.position = x.transform.position + x.GetComponent<BoxCollider> ().center;
+						if (objHotspot.GetComponent<BoxCollider> () != null) {//Fix positioning in cases such as S2 UpBranch
+							Debug.Log ("objHotspot.GetComponent<BoxCollider> ().center" + objHotspot.GetComponent<BoxCollider> ().center);
+							hintAnimations [hintIndex].transform.position = objHotspot.transform.position + objHotspot.GetComponent<BoxCollider> ().center;
 						}
 						else
-							hintAnimations [hintIndex].transform.position = x.transform.position;
+							hintAnimations [hintIndex].transform.position = objHotspot.transform.position;
 
 						hintAnimations[hintIndex].GetComponent<Animator>().SetBool("PlayStars", true);
 						hintIndex++;

@@ -58,26 +58,26 @@ public class initializeSceneView : MonoBehaviour
 		}
 		else
 		{
-			float cameraScaleFactor2=1f;
+			float cameraScaleFactor=1f;
 			// With the adventure framework present, the scene's start camera is resized instead of
 			// Camera.main.
 			if (KickStarter.sceneSettings.defaultPlayerStart.cameraOnStart._camera.aspect >= 1.7f)
 			{
-				cameraScaleFactor2 = 1f;
+				cameraScaleFactor = 1f;
 			}
 			else if(KickStarter.sceneSettings.defaultPlayerStart.cameraOnStart._camera.aspect >= 1.6f)
 			{
-				cameraScaleFactor2 =1f;
+				cameraScaleFactor =1f;
 			}
 			else if(KickStarter.sceneSettings.defaultPlayerStart.cameraOnStart._camera.aspect >= 1.5f)
 			{
-				cameraScaleFactor2 =1f;
+				cameraScaleFactor =1f;
 			}
 			else 
 			{
-				cameraScaleFactor2=1.125f;
+				cameraScaleFactor=1.125f;
 			}
-			KickStarter.sceneSettings.defaultPlayerStart.cameraOnStart._camera.orthographicSize = KickStarter.sceneSettings.defaultPlayerStart.cameraOnStart._camera.orthographicSize*cameraScaleFactor2;
+			KickStarter.sceneSettings.defaultPlayerStart.cameraOnStart._camera.orthographicSize = KickStarter.sceneSettings.defaultPlayerStart.cameraOnStart._camera.orthographicSize*cameraScaleFactor;
 		}
     }
 }
