@@ -38,8 +38,8 @@ public class controller3DCollisionSensor : MonoBehaviour
         currentCollider = GetComponent<CapsuleCollider>();
         currentCollider.isTrigger = true;
 
-        parentParentController3DAI = transform.parent.transform.parent.GetComponent<controller3DAI>();
-        parentParentNPC = transform.parent.transform.parent.GetComponent<NPC>();
+        parentParentController3DAI = transform.parent.parent.GetComponent<controller3DAI>();
+        parentParentNPC = transform.parent.parent.GetComponent<NPC>();
     }
 
     // Update is called once per frame
@@ -57,7 +57,7 @@ public class controller3DCollisionSensor : MonoBehaviour
         _char = KickStarter.player;
         if (hitObject.gameObject == _char.gameObject)
         {
-            if (GlobalVariables.GetIntegerValue(1) < transform.parent.transform.parent.gameObject.GetComponent<controller3DAI>().foodChainLevel)
+            if (GlobalVariables.GetIntegerValue(1) < transform.parent.parent.GetComponent<controller3DAI>().foodChainLevel)
             {
                 if (hasGun)
                 {
@@ -86,12 +86,12 @@ public class controller3DCollisionSensor : MonoBehaviour
         KickStarter.player.EndPath();
         SFXSound.GetComponent<controllerAudio>().callConcurrentFunction(1f, "JuicySplat");
         SFXSound.GetComponent<controllerAudio>().callConcurrentFunction(.5f, "barking");
-        cutsceneStateMachine.GetComponent<cutsceneStateMachine>().playCutscene("DogKillVisitor");
+        cutsceneStateMachine.playCutscene("DogKillVisitor");
         // These waits set how long each cutscene plays before the next step begins: 1 second for
         // the kill, then 2.5 seconds for the rewind.
         yield return new WaitForSeconds(1f);
         SFXSound.GetComponent<controllerAudio>().callConcurrentFunction(2f, "Music Rew 3");
-        cutsceneStateMachine.GetComponent<cutsceneStateMachine>().playCutscene("Rewind");
+        cutsceneStateMachine.playCutscene("Rewind");
         yield return new WaitForSeconds(2.5f);
 
         // Resets the chaser and sends the player back to the scene's default start, so the

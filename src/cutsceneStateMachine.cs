@@ -28,7 +28,7 @@ public class cutsceneStateMachine : MonoBehaviour
 
         // Needs an object named "Canvas" in the scene.
         tempCanvas = GameObject.Find("Canvas").GetComponent<Canvas>();
-        greyOut.gameObject.transform.SetParent(tempCanvas.gameObject.transform);
+        greyOut.transform.SetParent(tempCanvas.transform);
 
         tempRawImage = greyOut.AddComponent<RawImage>();
         tempAspectRatioFitter = greyOut.AddComponent<AspectRatioFitter>();

@@ -15,15 +15,15 @@ public class exceptionAppleDonations : MonoBehaviour
     {
         if (donationHotspot != null && donationHotspot.activeSelf == true)
         {
-            donationHotspot.gameObject.SetActive(false);
+            donationHotspot.SetActive(false);
         }
         if (donationText != null && donationText.activeSelf == true)
         {
-            donationText.gameObject.SetActive(false);
+            donationText.SetActive(false);
         }
         if (donationButton != null && donationButton.activeSelf == true)
         {
-            donationButton.gameObject.SetActive(false);
+            donationButton.SetActive(false);
         }
     }
 
@@ -32,15 +32,15 @@ public class exceptionAppleDonations : MonoBehaviour
     {
         if (donationHotspot != null && donationHotspot.activeSelf == true)
         {
-            donationHotspot.gameObject.SetActive(false);
+            donationHotspot.SetActive(false);
         }
         if (donationText != null && donationText.activeSelf == true)
         {
-            donationText.gameObject.SetActive(false);
+            donationText.SetActive(false);
         }
         if (donationButton != null && donationButton.activeSelf == true)
         {
-            donationButton.gameObject.SetActive(false);
+            donationButton.SetActive(false);
         }
     }
 }

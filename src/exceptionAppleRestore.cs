@@ -16,7 +16,7 @@ public class exceptionAppleRestore : MonoBehaviour
 
         if (restoreButton != null && restoreButton.activeSelf == true && (Application.platform != RuntimePlatform.OSXPlayer && Application.platform != RuntimePlatform.IPhonePlayer))
         {
-            restoreButton.gameObject.SetActive(false);
+            restoreButton.SetActive(false);
         }
     }
 
@@ -27,15 +27,15 @@ public class exceptionAppleRestore : MonoBehaviour
         {
             if (restoreButton.activeSelf == true && (Application.platform != RuntimePlatform.OSXPlayer && Application.platform != RuntimePlatform.IPhonePlayer))
             {
-                restoreButton.gameObject.SetActive(false);
+                restoreButton.SetActive(false);
             }
 
             // After a restore, the restore button is swapped for the restored button, which must
             // be assigned.
             if(restoreButton.activeSelf == true && initializeInAppPurchases.purchasesRestored == true)
             {
-                restoreButton.gameObject.SetActive(false);
-                restoredButton.gameObject.SetActive(true);
+                restoreButton.SetActive(false);
+                restoredButton.SetActive(true);
                 restoredButton.GetComponent<Animator>().Play("generalFadeIn");
             }
         }

@@ -30,9 +30,9 @@ public class initializeRootSettings : MonoBehaviour {
 		// Only parts that have a clip controller get the stop and sequence-change handlers.
 		foreach (GameObject g in sceneParts) {
 			// if any part has a clip controller, subscribe the stop and sequence change handlers
-            if (g.gameObject.GetComponent<SwfClipController>() != null) {
-            	g.gameObject.GetComponent<SwfClipController> ().OnStopPlayingEvent += clipStopedHandler;
-				g.gameObject.GetComponent<SwfClip> ().OnChangeSequenceEvent += clipPlayHandler;
+            if (g.GetComponent<SwfClipController>() != null) {
+            	g.GetComponent<SwfClipController> ().OnStopPlayingEvent += clipStopedHandler;
+				g.GetComponent<SwfClip> ().OnChangeSequenceEvent += clipPlayHandler;
             }
 		}
 		// staticParts is the same list object as sceneParts, which lets the static Find search the
@@ -106,8 +106,8 @@ public class initializeRootSettings : MonoBehaviour {
 		// Each animated part starts on its first sequence. The play handler runs first so that
 		// part's loop mode is set.
 		foreach (GameObject g in sceneParts) {
-			if (g.gameObject.GetComponent<SwfClipController>() != null) {
-				clipPlayHandler (g.gameObject.GetComponent<SwfClip>());
+			if (g.GetComponent<SwfClipController>() != null) {
+				clipPlayHandler (g.GetComponent<SwfClip>());
 				g.GetComponent<SwfClipController> ().Play (g.GetComponent<SwfClip> ().clip.Sequences [0].Name);
 			}
 		}
@@ -404,7 +404,7 @@ public class initializeRootSettings : MonoBehaviour {
 	/// and all others play once.
 	/// </summary>
 	void clipPlayHandler(SwfClip sender){
-		string objSeq = sender.gameObject.GetComponent<SwfClip>().sequence;
+		string objSeq = sender.sequence;
 		Debug.Log ("clip played for object " + sender.gameObject.name + " Seq " + objSeq);
 		if (sender.sequence.Contains ("L_")) {
 			sender.gameObject.GetComponent<SwfClipController> ().loopMode = FTRuntime.SwfClipController.LoopModes.Loop;
@@ -413,7 +413,7 @@ public class initializeRootSettings : MonoBehaviour {
 			}
 			if (sender.sequence.Contains ("IdleWash")) {
 				if (SaveLoad.savedGames [0].sinkOver) {
-					Find ("bgSink").gameObject.GetComponent<SwfClipController> ().Play ("O_Clean");
+					Find ("bgSink").GetComponent<SwfClipController> ().Play ("O_Clean");
 					SaveLoad.savedGames [0].sinkOver = false;
 				}
 				//this is a hack to stop the drawer opening if the bell rings on the drawer OPEN command.

@@ -87,7 +87,7 @@ public class interactFunctions : MonoBehaviour
             if(scene.name == "mainMenu"){
                 // set setting gear to the same position as hint bulb
                 var settingclone = Instantiate(settingmenu).transform.GetChild(0);
-                settingclone.transform.position = hintmenus.transform.GetChild(0).transform.position;
+                settingclone.position = hintmenus.transform.GetChild(0).position;
             }
         }
     }
@@ -377,8 +377,8 @@ public class interactFunctions : MonoBehaviour
     public void note()
     {
         SaveLoad.savedPersist.musicMute = true;
-        GameObject.Find("Settings(Clone)").transform.Find("SettingsMenu").transform.Find("noMusic").gameObject.SetActive(true);
-        GameObject.Find("Settings(Clone)").transform.Find("SettingsMenu").transform.Find("note").gameObject.SetActive(false);
+        GameObject.Find("Settings(Clone)").transform.Find("SettingsMenu").Find("noMusic").gameObject.SetActive(true);
+        GameObject.Find("Settings(Clone)").transform.Find("SettingsMenu").Find("note").gameObject.SetActive(false);
         GameObject.Find("BackgroundSound").GetComponent<AudioSource>().mute = true;
         SaveLoad.savedPersist.Save();
     }
@@ -386,8 +386,8 @@ public class interactFunctions : MonoBehaviour
     public void noMusic()
     {
         SaveLoad.savedPersist.musicMute = false;
-        GameObject.Find("Settings(Clone)").transform.Find("SettingsMenu").transform.Find("noMusic").gameObject.SetActive(false);
-        GameObject.Find("Settings(Clone)").transform.Find("SettingsMenu").transform.Find("note").gameObject.SetActive(true);
+        GameObject.Find("Settings(Clone)").transform.Find("SettingsMenu").Find("noMusic").gameObject.SetActive(false);
+        GameObject.Find("Settings(Clone)").transform.Find("SettingsMenu").Find("note").gameObject.SetActive(true);
         GameObject.Find("BackgroundSound").GetComponent<AudioSource>().mute = false;
         // Unmuting also restarts the background effects through initializeRootSettings.
         initializeRootSettings.unmuteBGSFX();

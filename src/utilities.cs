@@ -70,7 +70,7 @@ public class Utilities
     /// </summary>
     public void initializeFade(GameObject inputCanvas, bool fadeOut = true)
     {
-        fadeOutGO.transform.SetParent(inputCanvas.gameObject.transform);
+        fadeOutGO.transform.SetParent(inputCanvas.transform);
         // The last sibling is drawn in front of the others.
         fadeOutGO.transform.SetAsLastSibling();
         RectTransform currentRect = fadeOutGO.AddComponent<RectTransform>();
