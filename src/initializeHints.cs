@@ -495,7 +495,6 @@ public class initializeHints : MonoBehaviour
 		// The save runs on every recompute, including the per-request call from the H key.
 		currentHintProgress = hintProgress;
 		SaveLoad.savedPersist.Save();
-		return;
 	}
 
 	public static void updateHintNames(int hintProgress)

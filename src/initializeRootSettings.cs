@@ -560,10 +560,8 @@ public class initializeRootSettings : MonoBehaviour {
 				KickStarter.mainCamera.SetGameCamera (newPlayerStarts [newPlayerIndex].GetComponent<PlayerStart> ().cameraOnStart, 0f, MoveMethod.Linear, null, false);
 				// Tilts the player's sprite 45° on X and scales it by 10 so it reads correctly
 				// under the 3D camera.
-				Vector3 newRotation = new Vector3 (45f, 0f, 0f);
-				Vector3 orgScale = new Vector3 (10f, 10f, 10f);
-				KickStarter.player.spriteChild.transform.eulerAngles = newRotation;
-				KickStarter.player.spriteChild.transform.localScale = orgScale;
+				KickStarter.player.spriteChild.transform.eulerAngles = new Vector3 (45f, 0f, 0f);
+				KickStarter.player.spriteChild.transform.localScale = new Vector3 (10f, 10f, 10f);
 			} else {
 				KickStarter.settingsManager.cameraPerspective = CameraPerspective.TwoD;
 				switchPlayer (1, newPlayerIndex);
@@ -594,14 +592,7 @@ public class initializeRootSettings : MonoBehaviour {
 	public void switchPlayer (int playerIndex, int markerIndex){
 		if (KickStarter.kickStarter != null) {
 			KickStarter.saveSystem.SaveCurrentPlayerData ();
-			Vector3 orgPosition = Vector3.zero;
-			Quaternion orgRotation = new Quaternion ();
-			Vector3 orgScale = Vector3.one;
-			orgPosition = KickStarter.player.transform.position;
-			orgRotation = KickStarter.player.transform.rotation;
-			orgScale = KickStarter.player.transform.localScale;
-			Quaternion newRotation = Quaternion.identity;
-			newRotation = newPlayerStarts [markerIndex].transform.rotation;
+			Quaternion newRotation = newPlayerStarts [markerIndex].transform.rotation;
 			KickStarter.ResetPlayer(KickStarter.settingsManager.players[playerIndex].playerOb, KickStarter.settingsManager.players[playerIndex].ID, true, newRotation, false, false);
 			Player tmpPlayer = KickStarter.player;
 			tmpPlayer.Teleport (newPlayerStarts [markerIndex].transform.position, false);
