@@ -222,7 +222,7 @@ public class interactFunctions : MonoBehaviour
 
     public void RestoreButton()
     {
-        // works on android only
+        // works on Apple platforms only; exceptionAppleRestore hides the button elsewhere
         initializeInAppPurchases.Instance.RestorePurchases();
     }
 
@@ -270,7 +270,7 @@ public class interactFunctions : MonoBehaviour
     // scene  will not reach end scene in this nextscene
     public void scene5()
     {
-        StartCoroutine(utils.sceneSwitchFade(10, 1.5f));  // S2 index in build
+        StartCoroutine(utils.sceneSwitchFade(10, 1.5f));  // S5 index in build
     }
 
     public void bulb()
