@@ -515,7 +515,7 @@ public class initializeRootSettings : MonoBehaviour {
 	/// changed unless Adventure Creator is running.
 	/// </summary>
 	public void setVisibility(GameObject modifiedObject, bool visibleState, bool affectChildren = false){
-		if(modifiedObject && ((KickStarter.kickStarter)!= null)){
+		if(modifiedObject && KickStarter.kickStarter != null){
 			if(modifiedObject.GetComponent<LimitVisibility>()){
 				modifiedObject.GetComponent<LimitVisibility>().isLockedOff = !visibleState;
 			}
